@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class TeamBatsmanList : MonoBehaviour
+{
+	public string teamName;
+
+	public bool teamUnlocked;
+	public bool teamBeaten;
+
+	public GameObject[] teamBatsmanList;
+}
