@@ -1,5 +1,5 @@
 /*
- * Opens the game's store listing, using the application's product name as the id.
+ * Opens the game's store listing, using the application's package identifier as the id.
  */
 using UnityEngine;
 
@@ -7,6 +7,6 @@ public class LeaveReview : MonoBehaviour{
 	// This Function is activated from the Review Button
 	public void GoToReview(){
 		// The URL where the game can be reviewed
-		Application.OpenURL("market://details?id="+Application.productName);
+		Application.OpenURL("market://details?id="+Application.identifier);
 	}
 }

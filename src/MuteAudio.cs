@@ -1,7 +1,7 @@
 /*
  * Keeps the global audio pause state and the mute button's label in step with a saved preference.
- * OnEnable restores the state from PlayerPrefs, where a key that was never saved reads as 0 and so
- * counts as muted. Mute flips AudioListener.pause, relabels the button from the old audioPlaying
+ * OnEnable restores the state from PlayerPrefs, where a key that was never saved reads as 1 and so
+ * counts as playing. Mute flips AudioListener.pause, relabels the button from the old audioPlaying
  * value and then saves the new value as 1 or 0.
  */
 using UnityEngine;
@@ -17,7 +17,7 @@ public class MuteAudio : MonoBehaviour{
 	// Decide the state of the audio booleon and text string for the button when the options scene loads
 	void OnEnable(){
 		//Gets the Player Prefs state to ascertain the audio state after the last game session
-		audioPlaying = PlayerPrefs.GetInt("Audio Playing") == 0 ? false : true;
+		audioPlaying = PlayerPrefs.GetInt("Audio Playing", 1) == 0 ? false : true;
 
 		// Set the button text and the audio state from the saved players prefs state
 		if(audioPlaying){

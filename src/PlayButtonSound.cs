@@ -1,5 +1,5 @@
 /*
- * Plays the assigned button click AudioSource from the private playButtonSound method.
+ * Plays the assigned button click AudioSource from the public playButtonSound method, which the buttons call.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -9,7 +9,7 @@ public class PlayButtonSound : MonoBehaviour{
 	public AudioSource buttonSound;
 
 	// Play the button Sound from here
-	void playButtonSound(){
+	public void playButtonSound(){
 		buttonSound.Play();
 	}
 }
