@@ -473,8 +473,8 @@ public class Game
 		for (int zone = 1; zone <= 3; zone++)
 		{
 			// The zones each fielder may be placed in: three down the right, two along the top, one on the left
-			positionFielder.GetType().GetField("rightZone" + zone + "StartMarker").SetValue(positionFielder, Make("rightZone" + zone + "StartMarker", batting, true, 5, 3 * zone - 7));
-			positionFielder.GetType().GetField("rightZone" + zone + "EndMarker").SetValue(positionFielder, Make("rightZone" + zone + "EndMarker", batting, true, 5, 3 * zone - 5));
+			typeof(PositionFielder).GetField("rightZone" + zone + "StartMarker").SetValue(positionFielder, Make("rightZone" + zone + "StartMarker", batting, true, 5, 3 * zone - 7));
+			typeof(PositionFielder).GetField("rightZone" + zone + "EndMarker").SetValue(positionFielder, Make("rightZone" + zone + "EndMarker", batting, true, 5, 3 * zone - 5));
 		}
 		positionFielder.topZone1StartMarker = Make("topZone1StartMarker", batting, true, -4, 7);
 		positionFielder.topZone1EndMarker = Make("topZone1EndMarker", batting, true, -1, 7);

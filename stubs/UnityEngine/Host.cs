@@ -75,20 +75,12 @@ namespace UnityEngine
 
 		static void StopCoroutines(Behaviour owner)
 		{
-			foreach (Coroutine coroutine in waiting.ToArray())
+			foreach (List<Coroutine> list in new[] { waiting, endOfFrame })
 			{
-				if (coroutine.owner == owner)
+				foreach (Coroutine coroutine in list.FindAll(c => c.owner == owner))
 				{
 					coroutine.stopped = true;
-					waiting.Remove(coroutine);
-				}
-			}
-			foreach (Coroutine coroutine in endOfFrame.ToArray())
-			{
-				if (coroutine.owner == owner)
-				{
-					coroutine.stopped = true;
-					endOfFrame.Remove(coroutine);
+					list.Remove(coroutine);
 				}
 			}
 		}

@@ -35,7 +35,8 @@ namespace UnityEngine
 			ignored.Add((collider1, collider2));
 		}
 
-		// A collider that is activated again starts with no ignored pairs, as in Unity
+		// A collider that is activated again starts with no ignored pairs, so a ball used again in a later
+		// innings meets the bat, wicket and boundaries afresh
 		internal static void Forget(Collider2D collider)
 		{
 			ignored.RemoveAll(pair => pair.Item1 == collider || pair.Item2 == collider);
