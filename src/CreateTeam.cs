@@ -37,6 +37,16 @@ public class CreateTeam : MonoBehaviour
         GetPlayerFaces();
     }
 
+    //Removes the listeners added in OnEnable, so they are not added twice
+    public void OnDisable()
+    {
+		teamNameField.onEndEdit.RemoveAllListeners();
+		for (int i = 0; i < playerNameFields.Length; i++)
+		{
+			playerNameFields[i].onEndEdit.RemoveAllListeners();
+		}
+    }
+
     //Used to listen for input
 	void LockInput(InputField input)
 	{

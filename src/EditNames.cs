@@ -59,6 +59,16 @@ public class EditNames : MonoBehaviour
         ShowAbilityImages();
     }
 
+    //Removes the listeners added in OnEnable, so they are not added twice
+    public void OnDisable()
+    {
+        teamNameField.onEndEdit.RemoveAllListeners();
+        for (int i = 0; i < playerNameFields.Length; i++)
+        {
+            playerNameFields[i].onEndEdit.RemoveAllListeners();
+        }
+    }
+
     //Used to listen for input
     void LockInput(InputField input)
     {

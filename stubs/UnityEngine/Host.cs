@@ -42,8 +42,8 @@ namespace UnityEngine
 			Refresh();
 		}
 
-		// Calls OnEnable on each behaviour that has become live, and stops the coroutines of those whose
-		// object is no longer active
+		// Calls OnEnable on each behaviour that has become live and OnDisable on each that no longer is, and
+		// stops the coroutines of those whose object is no longer active
 		internal static void Refresh()
 		{
 			if (loading)
@@ -66,10 +66,7 @@ namespace UnityEngine
 				{
 					Physics2D.Forget(collider);
 				}
-				if (live)
-				{
-					Call(behaviour, "OnEnable");
-				}
+				Call(behaviour, live ? "OnEnable" : "OnDisable");
 			}
 		}
 

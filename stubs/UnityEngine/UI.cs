@@ -29,6 +29,8 @@ namespace UnityEngine.Events
 
 		public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
 
+		public void RemoveAllListeners() { listeners.Clear(); }
+
 		public void Invoke(T0 arg0)
 		{
 			foreach (UnityAction<T0> listener in listeners.ToArray())
