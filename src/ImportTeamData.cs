@@ -35,15 +35,15 @@ public class ImportTeamData : MonoBehaviour
 
         ImportedDataContainer data = ImportData.GetContainer(teamID);
 
-        teamName = ((object)data.GetData("teamName")).ToString();
-        teamUINumber = (data.GetData("teamUINumber")).ToInt();
-        teamFireBallSpeed = (data.GetData("teamFireBallSpeed")).ToFloat();
-        teamSidewaysBallSpeed = (data.GetData("teamSidewaysBallSpeed")).ToFloat();
+        teamName = data.GetData("teamName").ToString();
+        teamUINumber = data.GetData("teamUINumber").ToInt();
+        teamFireBallSpeed = data.GetData("teamFireBallSpeed").ToFloat();
+        teamSidewaysBallSpeed = data.GetData("teamSidewaysBallSpeed").ToFloat();
 
-        teamNumberOfFielders = (data.GetData("teamNumberOfFielders")).ToInt();
+        teamNumberOfFielders = data.GetData("teamNumberOfFielders").ToInt();
 
-        playerName = (data.GetData("playerName")).ToStringArray();
-        playerBattingAbility = (data.GetData("playerBattingAbility")).ToIntArray();
-        playerFace = (data.GetData("playerFace")).ToIntArray();
+        playerName = data.GetData("playerName").ToStringArray();
+        playerBattingAbility = data.GetData("playerBattingAbility").ToIntArray();
+        playerFace = data.GetData("playerFace").ToIntArray();
     }
 }
