@@ -1,4 +1,4 @@
-// One test a job of shared/JOBS.md, named after its number
+// One test for each thing the game offers
 using System;
 using System.IO;
 using System.Linq;
@@ -10,7 +10,7 @@ using Xunit;
 public class JobTests : GameTest
 {
 	[Fact]
-	public void Job01_CreateTeamShowsDefaultsRestoresEmptiedNamesAndSaves()
+	public void CreateTeamShowsDefaultsRestoresEmptiedNamesAndSaves()
 	{
 		Run("click newTeam");
 		Assert.Equal("Meadow Lane XI", TextOf("teamName"));
@@ -28,7 +28,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job02_EditLoadsSavedNamesAndFacesShowsLevelsAndSaves()
+	public void EditLoadsSavedNamesAndFacesShowsLevelsAndSaves()
 	{
 		Run("click newTeam", "type teamName Oaks", "click player01", "click face09", "click saveTeam");
 		game = new Game();
@@ -45,7 +45,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job03_PickingAFaceSetsThePlayersFace()
+	public void PickingAFaceSetsThePlayersFace()
 	{
 		Run("click newTeam", "click player04");
 		Assert.Equal("face15", Live<Image>("face15").sprite.name);
@@ -57,7 +57,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job04_TeamMenuLoadsTheSavedTeam()
+	public void TeamMenuLoadsTheSavedTeam()
 	{
 		PlayerPrefs.SetString("Player Team Name", "Saved XI");
 		PlayerPrefs.SetString("Player Name 07", "Ruth Sands");
@@ -71,7 +71,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job05_EachOpponentTakesItsDataFromTheFile()
+	public void EachOpponentTakesItsDataFromTheFile()
 	{
 		JsonElement file = JsonDocument.Parse(File.ReadLines(Path.Combine(AppContext.BaseDirectory, "TeamData.jsonl")).ElementAt(7)).RootElement;
 		ImportTeamData team = Live<ImportTeamData>("Team07");
@@ -87,7 +87,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job06_MenuLabelsTeamsAndOnlyOpenTeamsCanBePressed()
+	public void MenuLabelsTeamsAndOnlyOpenTeamsCanBePressed()
 	{
 		Live<TeamBatsmanList>("Team00").teamBeaten = true;
 		Run("click play");
@@ -102,7 +102,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job07_BeatenTeamsAreKeptAcrossRestarts()
+	public void BeatenTeamsAreKeptAcrossRestarts()
 	{
 		WinMatch();
 		Assert.Equal(1, PlayerPrefs.GetInt("Team00Beaten"));
@@ -116,7 +116,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job08_UnlockAllOpensEveryTeam()
+	public void UnlockAllOpensEveryTeam()
 	{
 		Run("click unlockAll", "click play");
 		for (int i = 1; i <= 50; i++)
@@ -126,7 +126,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job09_BattingInningsScoresBoundariesOnlyAndShowsTheScores()
+	public void BattingInningsScoresBoundariesOnlyAndShowsTheScores()
 	{
 		SaveDefaultTeam();
 		StartMatch();
@@ -155,7 +155,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job10_BowlingInningsCountsWicketsAndScoresTheComputer()
+	public void BowlingInningsCountsWicketsAndScoresTheComputer()
 	{
 		SaveDefaultTeam();
 		StartMatch();
@@ -176,7 +176,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_AWinShowsTheWonPanelAndMarksTheOpponentBeaten()
+	public void AWinShowsTheWonPanelAndMarksTheOpponentBeaten()
 	{
 		string printed = WinMatch();
 		Assert.Contains("Analytics: LevelStart 1", printed);
@@ -189,7 +189,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_PreMatchEventChangesOneBatsmanAndShowsIt()
+	public void PreMatchEventChangesOneBatsmanAndShowsIt()
 	{
 		SaveDefaultTeam();
 		Run("click play");
@@ -207,7 +207,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job13_PermanentBoostRaisesAndSavesEveryAbility()
+	public void PermanentBoostRaisesAndSavesEveryAbility()
 	{
 		WinMatch();
 		int[] before = Enumerable.Range(1, 11).Select(n => Batsman(n).playerBattingAbility).ToArray();
@@ -227,7 +227,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_TutorialBatsThenBowlsThreePracticeBalls()
+	public void TutorialBatsThenBowlsThreePracticeBalls()
 	{
 		Run("click tutorial");
 		BattingTutorial batting = Live<BattingTutorial>("battingTutorialGameplay");
@@ -245,7 +245,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job15_MuteFlipsTheSoundAndIsRestoredAtTheNextStart()
+	public void MuteFlipsTheSoundAndIsRestoredAtTheNextStart()
 	{
 		Assert.Equal("Audio: On", TextOf("muteLabel"));
 		Assert.False(AudioListener.pause);
@@ -260,7 +260,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job16_EveryButtonPlaysTheClickSoundWhileAudioIsOn()
+	public void EveryButtonPlaysTheClickSoundWhileAudioIsOn()
 	{
 		Assert.Contains("Sound plays: clickSound", Run("click particles"));
 		Run("click mute");
@@ -268,26 +268,26 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job17_ReviewOpensTheStorePageOfTheIdentifier()
+	public void ReviewOpensTheStorePageOfTheIdentifier()
 	{
 		Assert.Contains("Open URL: market://details?id=com.example.cricket", Run("click review"));
 	}
 
 	[Fact]
-	public void Job18_PrivacyOpensThePolicyPage()
+	public void PrivacyOpensThePolicyPage()
 	{
 		Assert.Contains("Open URL: http://studio.example/privacy-policy-village-cricket", Run("click privacy"));
 	}
 
 	[Fact]
-	public void Job19_QuitEndsTheGame()
+	public void QuitEndsTheGame()
 	{
 		Run("click quit");
 		Assert.True(Application.quitting);
 	}
 
 	[Fact]
-	public void Job20_DeleteClearsSavesAndLoadsTheSceneAgain()
+	public void DeleteClearsSavesAndLoadsTheSceneAgain()
 	{
 		Run("click mute", "click newTeam", "type name01 Zed", "click saveTeam");
 		GameObject oldMenu = GameObject.Find("mainMenu");
@@ -298,7 +298,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job21_ParticleButtonPlaysTheParticles()
+	public void ParticleButtonPlaysTheParticles()
 	{
 		Assert.Contains("Particles play: sparks", Run("click particles"));
 	}
